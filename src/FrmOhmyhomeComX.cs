@@ -60,7 +60,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = "";
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 line = 21;
@@ -236,7 +236,7 @@ namespace Obsalin
                     };
                     Invoke(new Action(() => Result.ShowData(rs, tabRes)));
 
-                    Session.LastUpdate = DateTime.Now;
+                    Session.LastUpdate = DateTime.UtcNow;
                     SaveSession(false);
 
                     ((dynamic)FrmMenu).UpdateCounter(Account, Result.Datas.Count.ToString());

@@ -182,6 +182,36 @@ namespace Obsalin
             this.FilterPhoneInitialInfo.Text = FilterPhoneInitialInfo;
         }
 
+        /// <summary>
+        /// On OK: writes the login, the intervals and the blocked URLs back to the session's settings,
+        /// the password encrypted; an interval that is not a whole number keeps the dialog open.
+        /// </summary>
+        protected override bool CheckData()
+        {
+            var boxes = new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax };
+            var values = new int[boxes.Length];
+            for (var i = 0; i < boxes.Length; i++)
+            {
+                if (!int.TryParse(boxes[i].Text, System.Globalization.NumberStyles.None, null, out values[i]))
+                {
+                    boxes[i].Focus();
+                    return false;
+                }
+            }
+
+            var cfg = Session.Cfg;
+            cfg.Username = Username.Text;
+            cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Password.Text.EncryptRSA(Module1.SERT("䶔䶔䶔䶔", 746493439));
+            cfg.IntervalListMin = values[0];
+            cfg.IntervalListMax = values[1];
+            cfg.IntervalNextPageMin = values[2];
+            cfg.IntervalNextPageMax = values[3];
+            cfg.IntervalDetailMin = values[4];
+            cfg.IntervalDetailMax = values[5];
+            cfg.FilterUrls = FilterUrls.Text;
+            return true;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

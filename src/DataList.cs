@@ -1,0 +1,7 @@
+namespace Obsalin;
+
+public class DataList
+{
+    public string Url { get; set; }
+    public string Name { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Obsalin;
+
+public class OlxShowroomAddress { }
