@@ -39,11 +39,13 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                 if (urlCollection.Length == 0) {
                     AddLog(Module1.SERT("", 1371368584), Module1.SERT("댣댄댌댅", 515289962), true);
                     StopScrape();
+                    return;
                 }
 
                 step = 4;
                 foreach (var _item in urlCollection) {
                     if (Session.Targets.Count >= Session.TargetLimit) continue;
+                    dl = new DataList();
 
                     await _item.EvaluateFunctionAsync(Module1.SERT("e => e.scrollIntoView({ behavior: \"smooth\", block: \"start\" })", 1140390018));
 
@@ -67,7 +69,7 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                     }
 
                     step = 7;
-                    if (!string.IsNullOrEmpty(Name)) {
+                    if (!string.IsNullOrEmpty(dl.Name)) {
                         step = 8;
                         var leadId = dl.Url.Split(Module1.SERT("튙", 648663734), StringSplitOptions.None)
                             [dl.Url.Split(Module1.SERT("귬", 1175432643), StringSplitOptions.None).Length - 2];
@@ -140,6 +142,7 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                         await ar.EvaluateFunctionAsync(
                             Module1.SERT("node => node.scrollIntoView({ behavior: \"smooth\", block: \"center\" })", 446417225)
                         );
+                        await ar.ClickAsync();
 
                         await Task.Delay(delay * 2000);
                         Session.Page+=1;

@@ -82,6 +82,7 @@ namespace Obsalin
             catch (Exception e)
             {
                 AddLog(string.Format("{0}. ERROR, {1}", line, e.Message), "589", true);
+                StopScrape();
             }
 
             async Task<bool> ReadDetail(Lead rs)
@@ -100,6 +101,7 @@ namespace Obsalin
                 if (container == null)
                 {
                     Session.Targets.RemoveAll(x => x.Url == rs.Url);
+                    Invoke(new Action(() => Progres.Value = Progres.Value + 1));
                     return true;
                 }
 
@@ -194,6 +196,7 @@ namespace Obsalin
                         {
                             AddLog(string.Format("{0}. Duplicate phone, {1}", line, rs.Url), "589", true);
                             Session.Targets.RemoveAll(x => x.Url == rs.Url);
+                            Invoke(new Action(() => Progres.Value = Progres.Value + 1));
                             return true;
                         }
                     }
@@ -216,6 +219,7 @@ namespace Obsalin
                     {
                         AddLog(string.Format("{0}. {2}, {1}", line, rs.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData), Module1.SERT("벃벤벬벥", 884456650), true);
                         Session.Targets.RemoveAll(x => x.Url == rs.Url);
+                        Invoke(new Action(() => Progres.Value = Progres.Value + 1));
                         return true;
                     }
                 }

@@ -1,6 +1,7 @@
 // Stand-in for WebView2.DevTools.Dom, whose package is not served: the DOM of the page that the
 // WebView2 stand-in loaded, read with HtmlAgilityPack. It runs no page scripts: a function that
-// returns nothing does nothing, and a function with a result may only read one property, x => x.name.
+// returns nothing does nothing, a function with a result may only read one property, x => x.name,
+// and a click only follows a link.
 using System;
 using System.Linq;
 using System.Net;
@@ -26,6 +27,8 @@ public class WebView2DevToolsContext
     internal WebView2DevToolsContext(CoreWebView2 core) => this.core = core;
 
     internal string Url => core.Source;
+
+    internal void Navigate(string url) => core.Navigate(url);
 
     public Task<HtmlElement[]> XPathAsync(string xpath)
     {
@@ -58,6 +61,13 @@ public class HtmlElement
     public Task<HtmlElement[]> XPathAsync(string xpath) => Task.FromResult(Select(Context, Node, xpath));
 
     public Task EvaluateFunctionAsync(string script, params object[] args) => Task.CompletedTask;
+
+    /// <summary>A click follows a link's href; on other elements, whose handlers are scripts, it does nothing.</summary>
+    public async Task ClickAsync()
+    {
+        var href = Node.Name == "a" ? await EvaluateFunctionAsync<string>("a => a.href") : null;
+        if (href != null) Context.Navigate(href);
+    }
 
     public Task<T> EvaluateFunctionAsync<T>(string script, params object[] args)
     {

@@ -63,6 +63,29 @@ public class ToolWindowTests
     });
 
     [Fact]
+    public void StartSkipsListingsWithoutANameAndStopsWhenThereAreNoListings() => OnUi(async menu =>
+    {
+        var tool = NewTool(menu);
+        var limitResults = Sunny.UI.BaseConfig<CT>.Current.LimitResults;
+        await tool.Browser.NavigateAndWaitAsync(Page("list.html"), 5000);
+        try
+        {
+            // SearchListV3 reads its container, item and name selectors under this one name.
+            App.IsiListKode(tool.ToolId, 201, Module1.SERT("", 1250649836), ".//ul | .//a");
+            await tool.Start();
+            Assert.Empty(tool.Session.Targets);
+            Assert.Equal(limitResults, tool.Session.Logs.First().Message);
+
+            tool.Session.Logs.Clear();
+            App.IsiListKode(tool.ToolId, 201, Module1.SERT("", 1250649836), "html/body/ul");
+            await tool.Start();
+            Assert.False(tool.Session.IsProcessing);
+            Assert.DoesNotContain(tool.Session.Logs, log => log.Message == limitResults);
+        }
+        finally { App.IsiListKode(tool.ToolId, 201, Module1.SERT("", 1250649836), ""); }
+    });
+
+    [Fact]
     public void StartScrapeReadsDetailsSkipsDuplicatesAndSavesTheSession() => OnUi(async menu =>
     {
         var tool = NewTool(menu);
