@@ -65,7 +65,7 @@ public class HtmlElement
     /// <summary>A click follows a link's href; on other elements, whose handlers are scripts, it does nothing.</summary>
     public async Task ClickAsync()
     {
-        var href = Node.Name == "a" ? await EvaluateFunctionAsync<string>("a => a.href") : null;
+        var href = this is HtmlAnchorElement link ? await link.GetHrefAsync() : null;
         if (href != null) Context.Navigate(href);
     }
 
