@@ -53,7 +53,7 @@ public partial class FrmOhmyhomeComXSetting
         StartPosition = FormStartPosition.CenterParent;
         Controls.Add(Tab1);
         Tab1.BringToFront();
-        Load += FrmAutomartLkSetting_Load;
+        Load += FrmOhmyhomeComXSetting_Load;
         PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
         FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
         IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

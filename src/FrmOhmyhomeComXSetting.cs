@@ -10,7 +10,7 @@ namespace Obsalin
 
         private AppSession Session;
 
-        private bool SdhInit = false;
+        private bool IsInitialized = false;
 
         private IContainer components = null;
         private Sunny.UI.UITabControl Tab1;
@@ -65,16 +65,16 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit)
+            if (IsInitialized)
             {
                 SetFilterPhoneInitial();
             }
         }
 
-        private void FrmAutomartLkSetting_Load(object sender, EventArgs e)
+        private void FrmOhmyhomeComXSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsInitialized = true;
             SetFilterPhoneInitial();
         }
 
@@ -91,7 +91,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit)
+            if (IsInitialized)
             {
                 SetFilterPhoneInitial();
             }
@@ -149,7 +149,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string FilterPhoneInitialInfo = Module1.SERT("䵓襔", 1872607033);
+            string info = Module1.SERT("䵓襔", 1872607033);
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(Module1.SERT("㓦", 44643521), "");
@@ -157,17 +157,17 @@ namespace Obsalin
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var arr = PhoneFormat.Text.GetBetween(Module1.SERT("莆", 1219068846), Module1.SERT("斠", 948397449));
+                    var prefix = PhoneFormat.Text.GetBetween(Module1.SERT("莆", 1219068846), Module1.SERT("斠", 948397449));
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
                         var arrFilterPhoneInitial = FilterPhoneInitial.Text.Split(Module1.SERT("뙬", 1666233943), StringSplitOptions.None);
                         var listFilterPhoneInitial = new List<string>();
                         foreach (var item in arrFilterPhoneInitial)
                         {
-                            listFilterPhoneInitial.Add(arr + item + Module1.SERT("堛堛", 64903267));
+                            listFilterPhoneInitial.Add(prefix + item + Module1.SERT("堛堛", 64903267));
                         }
 
-                        FilterPhoneInitialInfo = string.Join(Module1.SERT("됖됚", 233747514), listFilterPhoneInitial);
+                        info = string.Join(Module1.SERT("됖됚", 233747514), listFilterPhoneInitial);
                     }
 
                 }
@@ -177,9 +177,9 @@ namespace Obsalin
                 App.Debug(Module1.SERT("击趏", 443062865) + ex.Message, Module1.SERT("击趏", 1964849583));
             }
 
-            FilterPhoneInitialInfo = FilterPhoneInitialInfo + Module1.SERT("趼趲", 1567264146) + CT.Current.PhoneInitial;
+            info = info + Module1.SERT("趼趲", 1567264146) + CT.Current.PhoneInitial;
 
-            this.FilterPhoneInitialInfo.Text = FilterPhoneInitialInfo;
+            FilterPhoneInitialInfo.Text = info;
         }
 
         /// <summary>
