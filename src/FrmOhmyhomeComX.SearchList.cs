@@ -8,7 +8,6 @@ namespace Obsalin;
 public partial class FrmOhmyhomeComX : FrmWithCallBack {
     private async Task SearchListV3() {
         int step = 0;
-        DataList dl = new DataList();
         try {
             while (true) {
                 step = 2;
@@ -43,15 +42,15 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                 }
 
                 step = 4;
-                foreach (var _item in urlCollection) {
+                foreach (var item in urlCollection) {
                     if (Session.Targets.Count >= Session.TargetLimit) continue;
-                    dl = new DataList();
+                    var dl = new DataList();
 
-                    await _item.EvaluateFunctionAsync(Module1.SERT("e => e.scrollIntoView({ behavior: \"smooth\", block: \"start\" })", 1140390018));
+                    await item.EvaluateFunctionAsync(Module1.SERT("e => e.scrollIntoView({ behavior: \"smooth\", block: \"start\" })", 1140390018));
 
                     step = 5;
-                    var chref = _item as HtmlAnchorElement;
-                    var href = await chref.GetHrefAsync();
+                    var link = item as HtmlAnchorElement;
+                    var href = await link.GetHrefAsync();
                     if (href.IsNotNullOrEmpty()) {
                         dl.Url = href;
                         if (IsDevelopment) {
@@ -59,11 +58,11 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                         }
                         var nameSelector = App.ProsesCode(kode: ToolId, Module1.SERT("", 431736639));
                         if (nameSelector.IsNullOrEmpty()) nameSelector = Module1.SERT("", 967624615);
-                        var hboxCollection = await _item.XPathAsync(nameSelector);
-                        if (hboxCollection.Length > 0) {
-                            dl.Name = await hboxCollection.First().EvaluateFunctionAsync<string>(
+                        var names = await item.XPathAsync(nameSelector);
+                        if (names.Length > 0) {
+                            dl.Name = await names.First().EvaluateFunctionAsync<string>(
                                 Module1.SERT("(node) => node.innerText", 52277278),
-                                hboxCollection.First()
+                                names.First()
                             );
                         }
                     }
@@ -91,7 +90,7 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
 
                 var pager = await WebView2Helper.WaitElementSafe(Driver, pagerSelector, true, timeoutInMilliSeconds: 30000);
                 if (pager == null) {
-                    AddLog(Sunny.UI.BaseConfig<CT>.Current.LimitResults, Module1.SERT("퓲퓕퓝퓔", 1316279483), true);
+                    AddLog(CT.Current.LimitResults, Module1.SERT("퓲퓕퓝퓔", 1316279483), true);
                     return;
                 }
 
@@ -101,17 +100,17 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                     if (IsDevelopment) {
                         App.IsiListKode(ToolId, 201, Module1.SERT("", 1008125983), Module1.SERT("", 645722589));
                     }
-                    var Selector = App.ProsesCode(kode: ToolId, Module1.SERT("", 1226416236)); if(Selector.IsNullOrEmpty()) Selector = Module1.SERT("", 559831960);
-                    var namecollection = await pager.XPathAsync(Selector);
-                    if (namecollection.Length == 0) {
-                        AddLog(Sunny.UI.BaseConfig<CT>.Current.LimitResults, Module1.SERT("쐃쐤쐬쐥", 1887880266), true);
+                    var selector = App.ProsesCode(kode: ToolId, Module1.SERT("", 1226416236)); if(selector.IsNullOrEmpty()) selector = Module1.SERT("", 559831960);
+                    var currentPages = await pager.XPathAsync(selector);
+                    if (currentPages.Length == 0) {
+                        AddLog(CT.Current.LimitResults, Module1.SERT("쐃쐤쐬쐥", 1887880266), true);
                         return;
                     }
 
                     step = 13;
-                    var pageText = await namecollection.First().EvaluateFunctionAsync<string>(
+                    var pageText = await currentPages.First().EvaluateFunctionAsync<string>(
                         Module1.SERT("(node) => node.textContent", 1498721320),
-                        namecollection.First()
+                        currentPages.First()
                     );
                     step = 14;
                     int nextPage = int.Parse(pageText) + 1;
@@ -122,34 +121,34 @@ public partial class FrmOhmyhomeComX : FrmWithCallBack {
                     }
 
                     step = 15;
-                    Selector = App.ProsesCode(kode: ToolId, Module1.SERT("", 1454105268));
-                    if (Selector.IsNullOrEmpty()) {
-                        Selector = Module1.SERT("", 1716435758) + pageText + Module1.SERT("毒殦", 71003131);
+                    selector = App.ProsesCode(kode: ToolId, Module1.SERT("", 1454105268));
+                    if (selector.IsNullOrEmpty()) {
+                        selector = Module1.SERT("", 1716435758) + pageText + Module1.SERT("毒殦", 71003131);
                     }
-                    else if (Selector.Contains(Module1.SERT("", 937863738))) {
-                        Selector = Selector.Replace(Module1.SERT("", 1363366444), pageText);
+                    else if (selector.Contains(Module1.SERT("", 937863738))) {
+                        selector = selector.Replace(Module1.SERT("", 1363366444), pageText);
                     }
-                    var workcollection = await pager.XPathAsync(Selector??"");
+                    var nextPageLinks = await pager.XPathAsync(selector);
 
-                    if (workcollection.Length > 0) {
+                    if (nextPageLinks.Length > 0) {
                         step = 16;
-                        var ar = workcollection[0];
-                        await ar.EvaluateFunctionAsync(
+                        var nextPageLink = nextPageLinks[0];
+                        await nextPageLink.EvaluateFunctionAsync(
                             Module1.SERT("node => node.scrollIntoView({ behavior: \"smooth\", block: \"start\" })", 750745734)
                         );
                         int delay = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                         await Task.Delay(delay * 1000);
-                        await ar.EvaluateFunctionAsync(
+                        await nextPageLink.EvaluateFunctionAsync(
                             Module1.SERT("node => node.scrollIntoView({ behavior: \"smooth\", block: \"center\" })", 446417225)
                         );
-                        await ar.ClickAsync();
+                        await nextPageLink.ClickAsync();
 
                         await Task.Delay(delay * 2000);
                         Session.Page+=1;
                         continue;
                     }
 
-                    AddLog(Sunny.UI.BaseConfig<CT>.Current.LimitResults, Module1.SERT("㇗ㇰㇸㇱ", 1791308190), true);
+                    AddLog(CT.Current.LimitResults, Module1.SERT("㇗ㇰㇸㇱ", 1791308190), true);
                 }
                 return;
             }

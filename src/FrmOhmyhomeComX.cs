@@ -32,8 +32,8 @@ namespace Obsalin
                 }));
 
                 line = 2;
-                var cl = Session.Targets.ToList();
-                foreach (var item in cl)
+                var targets = Session.Targets.ToList();
+                foreach (var item in targets)
                 {
                     if (!Session.IsProcessing) return;
 
@@ -42,7 +42,7 @@ namespace Obsalin
                     cur++;
 
                     lastUrl = rs.Url;
-                    AddLog(string.Format("{0} {1}/{2}: {3}", Sunny.UI.BaseConfig<CT>.Current.GetDetail, cur, total, rs.Name), Module1.SERT("쭮쭉쭁쭈", 101108519), true);
+                    AddLog(string.Format("{0} {1}/{2}: {3}", CT.Current.GetDetail, cur, total, rs.Name), Module1.SERT("쭮쭉쭁쭈", 101108519), true);
 
                     await Browser.NavigateAndWaitAsync(rs.Url, 30000);
 
@@ -75,7 +75,7 @@ namespace Obsalin
                 if (!string.IsNullOrEmpty(lastUrl))
                     Browser.WebView.CoreWebView2.Navigate(lastUrl);
 
-                var msg = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace("{tool}", ToolName);
+                var msg = CT.Current.Completed.Replace("{tool}", ToolName);
                 AddLog(msg, Module1.SERT("뮫뮌뮄뮍", 268942306), true);
                 ShowSuccessDialog(msg, true);
             }
@@ -217,7 +217,7 @@ namespace Obsalin
                     var sameId = Result.Datas.FirstOrDefault(x => x.ExtId == rs.ExtId);
                     if (sameId != null)
                     {
-                        AddLog(string.Format("{0}. {2}, {1}", line, rs.Url, Sunny.UI.BaseConfig<CT>.Current.DuplicateData), Module1.SERT("벃벤벬벥", 884456650), true);
+                        AddLog(string.Format("{0}. {2}, {1}", line, rs.Url, CT.Current.DuplicateData), Module1.SERT("벃벤벬벥", 884456650), true);
                         Session.Targets.RemoveAll(x => x.Url == rs.Url);
                         Invoke(new Action(() => Progres.Value = Progres.Value + 1));
                         return true;
