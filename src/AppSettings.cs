@@ -198,8 +198,8 @@ namespace Obsalin
         {
             Username = "";
             Password = "";
-            PhoneFormat = global::Module1.SERT("", 87539562);
-            FilterPhoneInitial = global::Module1.SERT("", 206740857);
+            PhoneFormat = Module1.SERT("", 87539562);
+            FilterPhoneInitial = Module1.SERT("", 206740857);
             IsSaveOnlyHasPhone = false;
             IntervalListMin = 1;
             IntervalListMax = 5;
