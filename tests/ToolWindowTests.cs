@@ -66,7 +66,7 @@ public class ToolWindowTests
     public void StartSkipsListingsWithoutANameAndStopsWhenThereAreNoListings() => OnUi(async menu =>
     {
         var tool = NewTool(menu);
-        var limitResults = Sunny.UI.BaseConfig<CT>.Current.LimitResults;
+        var limitResults = CT.Current.LimitResults;
         await tool.Browser.NavigateAndWaitAsync(Page("list.html"), 5000);
         try
         {
